@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Net;
 using ejbUnderJta.jndi;
 using ejbUnderJta.jta;
+using TxId = ejbUnderJta.jta.TxId;
 using DotNetToWasp.Utils;
 
 namespace EjbUnderJta
