@@ -56,7 +56,7 @@ public class ClientPageTests
 	}
 
 	[Fact]
-	public void PayingOtherDebtsOverTheBalanceRollsBack()
+	public void PayingOtherDebtsThatCannotAllBePaidRollsBack()
 	{
 		Browser browser = new Browser();
 		browser.Press("cmdPayOtherDebts", "txtOtherAmount1", "2000", "txtOtherAmount2", "1000", "txtOtherAmount3", "20000");
@@ -64,12 +64,7 @@ public class ClientPageTests
 		Assert.Equal("There is not enought money on the Tattaglia's account!", browser.Message);
 		Assert.Equal("10000000", browser.Value("txtCorleoneBalance"));
 		Assert.Equal("15000", browser.Value("txtTattagliaBalance"));
-	}
 
-	[Fact]
-	public void PayingAnAmountThatIsNotANumberShowsItsErrorAndRollsBack()
-	{
-		Browser browser = new Browser();
 		browser.Press("cmdPayOtherDebts", "txtOtherAmount1", "2000", "txtOtherAmount2", "many", "txtOtherAmount3", "4000");
 
 		Assert.StartsWith("Input string was not in a correct format.", browser.Message);
