@@ -70,7 +70,7 @@ namespace EjbUnderJta
 		/// If transactionCounter == 0 there is no pending transaction, otherwise there is some pending transaction and 
 		/// we need to roll back the transaction.
 		/// </summary>
-		static int transactionCounter;
+		private int transactionCounter;
 		
 		
 		private EJBInstanceProxy corleoneAccount;
@@ -374,13 +374,13 @@ namespace EjbUnderJta
 			{
 					
 				case TransAction.begin:
+					jtaService.begin();
+					// Increments the transaction counter.
+					transactionCounter++;
 					// Sets the transaction contexts to the proxies.
 					
 					corleoneAccount.TransactionId	= transactionId;
 					tattagliaAccount.TransactionId	= transactionId;
-					jtaService.begin();
-					// Increments the transaction counter.
-					transactionCounter++;
 					break;
 				
 				
