@@ -139,9 +139,8 @@ namespace DotNetToWasp.DynamicWebService
 			compilerParams.ReferencedAssemblies.Add("System.Web.Services.dll");
             
             compilerParams.GenerateExecutable = false;
-            // The assembly is written to a temporary file rather than kept only in memory, and it
-            // is loaded from that file.
-            compilerParams.GenerateInMemory = false;
+            // The assembly is kept only in memory, so no temporary file is left behind for it.
+            compilerParams.GenerateInMemory = true;
             compilerParams.IncludeDebugInformation = false;
 
             ICodeCompiler compiler = provider.CreateCompiler();
