@@ -28,7 +28,7 @@ public class EJBInstanceProxy {
         ws = new DynamicWebServiceProxy(remRef.EjbInstanceWsdl);
         proxy = ws.GetDynamicProxyInstance();
         txId =  ws.GetDynamicTxIdHeaderInstance();
-        refId = ws.GetDynamicRemoteRerInstance();
+        refId = ws.GetDynamicRemoteRefInstance();
 
         // The instance reference is set once and stays the same for every later call.
         SetRemoteRefId(remRef.RemoteReferenceId);

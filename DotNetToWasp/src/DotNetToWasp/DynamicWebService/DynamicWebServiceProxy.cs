@@ -85,7 +85,7 @@ namespace DotNetToWasp.DynamicWebService
 		{
 			System.CodeDom.CodeNamespace codeNamespace = new CodeNamespace(RUNTIME_STUB_NAMESPACE);
 
-            ServiceDescriptionImporter description = new ServiceDescriptionImporter();
+            ServiceDescriptionImporter importer = new ServiceDescriptionImporter();
 
             StringReader wsdlFile;
 
@@ -97,7 +97,7 @@ namespace DotNetToWasp.DynamicWebService
 			ServiceDescription serviceDesc = ServiceDescription.Read(reader);
 			reader.Close();
 
-			description.AddServiceDescription(serviceDesc, null, null);
+			importer.AddServiceDescription(serviceDesc, null, null);
 			// Only the first service is used, and the dots are removed so the name can serve as a
 			// class name. If the WSDL defines no service, this indexing throws.
 			serviceName = RemoveDots( serviceDesc.Services[0].Name );
@@ -114,13 +114,13 @@ namespace DotNetToWasp.DynamicWebService
 				serviceDesc = ServiceDescription.Read(reader);
 				reader.Close();
 					
-				description.AddServiceDescription(serviceDesc, null, null);
+				importer.AddServiceDescription(serviceDesc, null, null);
 			}
             
-			description.ProtocolName = PROTOCOL_NAME;
+			importer.ProtocolName = PROTOCOL_NAME;
 			// Every type is generated in a single namespace. The Get...Instance methods depend on
 			// that namespace to find classes by their full name.
-			description.Import(codeNamespace, null);
+			importer.Import(codeNamespace, null);
 
 			CSharpCodeProvider provider = new CSharpCodeProvider();
 			ICodeGenerator codeGenerator = provider.CreateGenerator();
@@ -175,7 +175,7 @@ namespace DotNetToWasp.DynamicWebService
 			return Activator.CreateInstance( t );
 		}
 
-		public object GetDynamicRemoteRerInstance()
+		public object GetDynamicRemoteRefInstance()
 		{
 			string classname =  RUNTIME_STUB_NAMESPACE + "." + REMOTE_REF_HEADER_CLASS;
 			Type t = assembly.GetType( classname );
@@ -200,8 +200,8 @@ namespace DotNetToWasp.DynamicWebService
 
 		public void SetProxyProperty( object dynamicProxyInstance, string propertyName, Object propertyValue )
 		{
-			PropertyInfo fieldInfo = dynamicProxyInstance.GetType().GetProperty( propertyName );
-			fieldInfo.SetValue( dynamicProxyInstance, propertyValue, null );
+			PropertyInfo propertyInfo = dynamicProxyInstance.GetType().GetProperty( propertyName );
+			propertyInfo.SetValue( dynamicProxyInstance, propertyValue, null );
 		}
 
 	}
